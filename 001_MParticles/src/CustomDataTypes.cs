@@ -1,0 +1,10 @@
+namespace MParticles
+{
+    public delegate void VoidVoidCallback();
+
+    public delegate void VoidParticleCallback(Particle mParticle);
+
+    public delegate void VoidParticleUpdateCallback(Particle mParticle, MGObjects.GameTime elapsedTime);
+
+    public delegate void VoidGameTimeCallback(MGObjects.GameTime gameTime);
+}

@@ -1,0 +1,4 @@
+namespace MParticles
+{
+    public delegate void VoidEmitterObjectCallback(AbstractEmitter emitter, object pObject);
+}
