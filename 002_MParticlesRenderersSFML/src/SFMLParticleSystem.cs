@@ -24,25 +24,25 @@ namespace MParticles.Renderers.SFML
             {
                 switch (kv.Value.EmitterProperties.BlendMode)
                 {
-                    case MBlendMode.Alpha:
+                    case MBlendMode.ALPHA:
                         if (RenderState.BlendMode != BlendMode.Alpha)
                         {
                             RenderState = new RenderStates(BlendMode.Alpha);
                         }
                         break;
-                    case MBlendMode.Additive:
+                    case MBlendMode.ADD:
                         if (RenderState.BlendMode != BlendMode.Add)
                         {
                             RenderState = new RenderStates(BlendMode.Add);
                         }
                         break;
-                    case MBlendMode.Replace:
+                    case MBlendMode.NONE:
                         if (RenderState.BlendMode != BlendMode.None)
                         {
                             RenderState = new RenderStates(BlendMode.None);
                         }
                         break;
-                    case MBlendMode.Multiply:
+                    case MBlendMode.MULTIPLY:
                         if (RenderState.BlendMode != BlendMode.Multiply)
                         {
                             RenderState = new RenderStates(BlendMode.Multiply);
