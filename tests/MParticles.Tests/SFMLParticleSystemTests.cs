@@ -12,7 +12,8 @@ namespace MParticles.Tests
         {
             var log = new List<string>();
             var system = new TestParticleSystem();
-            foreach (MBlendMode blendMode in new[] { MBlendMode.ADD, MBlendMode.ALPHA, MBlendMode.MULTIPLY, MBlendMode.NONE })
+            MBlendMode[] blendModes = new[] { MBlendMode.ADD, MBlendMode.ALPHA, MBlendMode.MULTIPLY, MBlendMode.NONE };
+            foreach (MBlendMode blendMode in blendModes)
             {
                 var emitter = new TestEmitter(EmissionStyle.BURST, 2, 10, blendMode);
                 system.Register(blendMode.ToString(), emitter);
@@ -20,7 +21,7 @@ namespace MParticles.Tests
             }
             system.OnDraw = (target, gameTime) => log.Add("OnDraw");
             system.Update(Frame(10));
-            foreach (MBlendMode blendMode in new[] { MBlendMode.ADD, MBlendMode.ALPHA, MBlendMode.MULTIPLY, MBlendMode.NONE })
+            foreach (MBlendMode blendMode in blendModes)
             {
                 system.GetEmitter(blendMode.ToString()).Particles[1].UserObject = new NamedDrawable(blendMode.ToString());
             }
