@@ -77,7 +77,7 @@ namespace MParticles
             float rotX = (float)Math.Sin(angle);
             float newY = (rotY * Math.Abs(particle.Velocity.Y));
             float newX = (rotX * Math.Abs(particle.Velocity.X));
-            particle.Position += new Vector2(newX * (gameTime.ElapsedGameTime.Milliseconds / 1000F), newY * (gameTime.ElapsedGameTime.Milliseconds / 1000F));
+            particle.Position += new Vector2(newX * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F), newY * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F));
         }
 
         /**
@@ -85,7 +85,7 @@ namespace MParticles
          **/
         public static void UpdatePositionBasedOnVelocity(Particle particle, GameTime gameTime)
         {
-            particle.Position += new Vector2((float)particle.Velocity.X * (gameTime.ElapsedGameTime.Milliseconds / 1000F), (float)particle.Velocity.Y * (gameTime.ElapsedGameTime.Milliseconds / 1000F));
+            particle.Position += new Vector2((float)particle.Velocity.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F), (float)particle.Velocity.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F));
         }
 
         /**
@@ -94,8 +94,8 @@ namespace MParticles
          **/
         public static void UpdatePositionAndVelocityBasedOnAcceleration(Particle particle, GameTime gameTime)
         {
-            float accelerationX = particle.Acceleration.X * (gameTime.ElapsedGameTime.Milliseconds / 1000F);
-            float accelerationY = particle.Acceleration.Y * (gameTime.ElapsedGameTime.Milliseconds / 1000F);
+            float accelerationX = particle.Acceleration.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
+            float accelerationY = particle.Acceleration.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
             Vector2 tmp = new Vector2(accelerationX, accelerationY);
             particle.Velocity += tmp;
             UpdatePositionBasedOnVelocity(particle, gameTime);
@@ -108,13 +108,13 @@ namespace MParticles
         **/
         public static void UpdateRotationAndRotationVelocityBasedOnRotationAcceleration(Particle particle, GameTime gameTime)
         {
-            particle.RotationalVelocity += particle.RotationalAcceleration * (gameTime.ElapsedGameTime.Milliseconds / 1000F);
+            particle.RotationalVelocity += particle.RotationalAcceleration * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
             UpdateRotationBasedOnRotationVelocity(particle, gameTime);
         }
 
         public static void UpdateRotationBasedOnRotationVelocity(Particle particle, GameTime gameTime)
         {
-            particle.Rotation += particle.RotationalVelocity * (gameTime.ElapsedGameTime.Milliseconds / 1000F);
+            particle.Rotation += particle.RotationalVelocity * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
         }
 
         /**
@@ -122,8 +122,8 @@ namespace MParticles
          **/
         public static void UpdatePositionAndVelocityBasedOnExternalForce(Particle particle, GameTime gameTime)
         {
-            float externalX = particle.ExternalForce.X * (gameTime.ElapsedGameTime.Milliseconds / 1000F);
-            float externalY = particle.ExternalForce.Y * (gameTime.ElapsedGameTime.Milliseconds / 1000F);
+            float externalX = particle.ExternalForce.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
+            float externalY = particle.ExternalForce.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
             Vector2 temp = new Vector2(externalX, externalY);
             particle.Velocity += temp;
             UpdatePositionBasedOnVelocity(particle, gameTime);

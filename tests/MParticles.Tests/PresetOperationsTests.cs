@@ -48,6 +48,8 @@ namespace MParticles.Tests
             var byVelocity = new Particle { Position = new Vector2(1, 1), Velocity = new Vector2(2, 4) };
             PresetOperations.UpdatePositionBasedOnVelocity(byVelocity, Frame(500));
             AssertVector(2, 3, byVelocity.Position);
+            PresetOperations.UpdatePositionBasedOnVelocity(byVelocity, Frame(1500));
+            AssertVector(5, 9, byVelocity.Position);
 
             var byAcceleration = new Particle { Velocity = new Vector2(2, 0), Acceleration = new Vector2(2, 4) };
             PresetOperations.UpdatePositionAndVelocityBasedOnAcceleration(byAcceleration, Frame(500));
@@ -70,6 +72,8 @@ namespace MParticles.Tests
             var byVelocity = new Particle { Rotation = 1, RotationalVelocity = 2 };
             PresetOperations.UpdateRotationBasedOnRotationVelocity(byVelocity, Frame(500));
             Assert.Equal(2, byVelocity.Rotation, 4);
+            PresetOperations.UpdateRotationBasedOnRotationVelocity(byVelocity, Frame(1500));
+            Assert.Equal(5, byVelocity.Rotation, 4);
 
             var byAcceleration = new Particle { Rotation = 1, RotationalVelocity = 2, RotationalAcceleration = 4 };
             PresetOperations.UpdateRotationAndRotationVelocityBasedOnRotationAcceleration(byAcceleration, Frame(500));
