@@ -38,8 +38,7 @@ namespace MParticles
             {
                 return default(T);
             }
-            T obj = (T)RecycledObjects.Dequeue();
-            return obj;
+            return RecycledObjects.Dequeue();
         }
 
         /**

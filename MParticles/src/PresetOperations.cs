@@ -1,6 +1,5 @@
 using MParticles.MGObjects;
 using System;
-using System.Linq;
 
 namespace MParticles
 {
@@ -85,7 +84,7 @@ namespace MParticles
          **/
         public static void UpdatePositionBasedOnVelocity(Particle particle, GameTime gameTime)
         {
-            particle.Position += new Vector2((float)particle.Velocity.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F), (float)particle.Velocity.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F));
+            particle.Position += new Vector2(particle.Velocity.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F), particle.Velocity.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F));
         }
 
         /**
@@ -96,8 +95,7 @@ namespace MParticles
         {
             float accelerationX = particle.Acceleration.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
             float accelerationY = particle.Acceleration.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
-            Vector2 tmp = new Vector2(accelerationX, accelerationY);
-            particle.Velocity += tmp;
+            particle.Velocity += new Vector2(accelerationX, accelerationY);
             UpdatePositionBasedOnVelocity(particle, gameTime);
         }
 
@@ -124,8 +122,7 @@ namespace MParticles
         {
             float externalX = particle.ExternalForce.X * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
             float externalY = particle.ExternalForce.Y * ((float)gameTime.ElapsedGameTime.TotalMilliseconds / 1000F);
-            Vector2 temp = new Vector2(externalX, externalY);
-            particle.Velocity += temp;
+            particle.Velocity += new Vector2(externalX, externalY);
             UpdatePositionBasedOnVelocity(particle, gameTime);
         }
 
