@@ -4,7 +4,7 @@ namespace MParticles
 
     public delegate void VoidParticleCallback(Particle mParticle);
 
-    public delegate void VoidParticleUpdateCallback(Particle mParticle, MGObjects.GameTime elapsedTime);
+    public delegate void VoidParticleUpdateCallback(Particle mParticle, MGObjects.GameTime gameTime);
 
     public delegate void VoidGameTimeCallback(MGObjects.GameTime gameTime);
 }

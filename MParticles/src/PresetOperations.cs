@@ -61,7 +61,7 @@ namespace MParticles
         /**
          * Updates a particles scale value based on its lifetime
          **/
-        public static void UpdateScaleBasedOnLifetimeUsingLerp(Particle particle, GameTime elapsedtime)
+        public static void UpdateScaleBasedOnLifetimeUsingLerp(Particle particle, GameTime gameTime)
         {
             particle.Scale = MathHelper.Lerp(particle.InitialScale, particle.FinalScale, particle.ElapsedTime / (particle.Lifetime * 1000.0f));
         }
